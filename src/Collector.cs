@@ -15,6 +15,7 @@ public class Collector : MonoBehaviour, ICleanable
     // Use this for initialization
     void Awake()
     {
+        Instance = this;
         totalMass = new Dictionary<BlockType, float>();
         bc = GetComponents<BoxCollider2D>();
     }

@@ -1,0 +1,4 @@
+public interface OnBack
+{
+    void OnBack();
+}

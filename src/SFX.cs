@@ -1,0 +1,10 @@
+public enum SFX
+{
+    theme,
+    halloweenTheme,
+    clickSFX,
+    popUpOpen,
+    popUpClose,
+    openGame,
+    button2
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SignIn : MonoBehaviour
+{
+    public void Active()
+    {
+        gameObject.SetActive(true);
+    }
+}
