@@ -12,8 +12,6 @@ namespace UnityEngine
 
         public Transform transform => gameObject.transform;
 
-        public string tag => gameObject.tag;
-
         public bool CompareTag(string tag)
         {
             return gameObject.tag == tag;

@@ -4,7 +4,5 @@ namespace UnityEngine
     public class SpriteRenderer : Component
     {
         public Color color = Color.white;
-
-        public Sprite sprite;
     }
 }
