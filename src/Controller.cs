@@ -370,8 +370,7 @@ public class Controller : MonoBehaviour
     {
 
         Debug.Log("DONE SETTING Data");
-        // Uses json as the fallback just like the hardest-mode data.
-        dailyPlayerPassedTotal = GetValue(value, json);
+        dailyPlayerPassedTotal = GetValue(value, json_daily);
     }
 
     /// <summary>

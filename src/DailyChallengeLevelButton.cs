@@ -22,7 +22,7 @@ public class DailyChallengeLevelButton : LevelButton
     private bool canPlay = false;
 
     /// <summary>
-    /// Skips rebuilding when stars, unlock and latest state are unchanged; canReInit tells the
+    /// Skips rebuilding when level, stars, unlock and latest state are unchanged; canReInit tells the
     /// caller whether anything was redone.
     /// </summary>
     public override void SetUp(LevelData levelData, IOnButtonSelected listenner, Color color, GameMode mode)
@@ -31,11 +31,9 @@ public class DailyChallengeLevelButton : LevelButton
 
         bool isUnlocked = PrefInfo.IsThisLevelUnlocked(levelData.level, mode);
 
-        // Compares against the level field from the previous setup, since levelData is assigned
-        // further down.
-        bool isLatest = PrefInfo.GetSelectedLevel(mode) == level || PrefInfo.IsThisLevelUnlocked(level - 1, mode);
+        bool isLatest = PrefInfo.GetSelectedLevel(mode) == levelData.level || PrefInfo.IsThisLevelUnlocked(levelData.level - 1, mode);
 
-        if (this.totalStar == totalStar && this.isUnlocked == isUnlocked && isLatest == this.isLatest)
+        if (this.level == levelData.level && this.totalStar == totalStar && this.isUnlocked == isUnlocked && isLatest == this.isLatest)
         {
             canReInit = false;
             return;

@@ -117,7 +117,7 @@ public class DailyChallengeManager : MonoBehaviour
 
     void OnApplicationPause(bool pause)
     {
-        if (pause)
+        if (!pause)
         {
             StartCoroutine(MasterControl.Instance.GetRealTime((now) =>
             {

@@ -108,8 +108,15 @@ public class JobTests : SceneTest
         Assert.StartsWith("<size=20>00:59:5", Text("MessagePanel", 1));
         Run("wait 20");
         Assert.StartsWith("00:59:3", Text("Button_challenge_2", 1));
-        Run("pause", "wait 1.1");
+        GameObject.Find("DailyChallenge").SendMessage("OnApplicationPause", false);
+        Run("wait 1.1");
         Assert.StartsWith("00:59:5", Text("Button_challenge_2", 1));
+        Run("wait 20", "pause", "wait 1.1");
+        Assert.StartsWith("00:59:5", Text("Button_challenge_2", 1));
+        Assert.Equal(Color.gray, Get<Image>("Button_challenge_3").color);
+        PrefInfo.SetTotalUnlockedLevel(2, GameMode.challenge);
+        Run("click Button_normal_1 Select", "click Game Close");
+        Assert.Equal(Controller.Instance.GetThemeColor(GameMode.challenge), Get<Image>("Button_challenge_3").color);
     }
 
     [Fact]
