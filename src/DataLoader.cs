@@ -26,8 +26,7 @@ public class DataLoader : MonoBehaviour
                 j < Controller.GetTotalLevel((GameMode)i);
                 j++)
             {
-                int phase = j / Controller.GetTotalLevelPerChapter((GameMode)i);
-                d.Add(new LevelData(j + 1, ((GameMode)i)));
+                d.Add(new LevelData(j + 1, (GameMode)i));
             }
             data[i] = d;
         }
