@@ -17,7 +17,7 @@ public class GameLoader : MonoBehaviour
     void Start()
     {
         LoadScene();
-        StartCoroutine(Interface());
+        StartCoroutine(AnimateText());
     }
 
     public void Walk()
@@ -60,7 +60,7 @@ public class GameLoader : MonoBehaviour
         StartCoroutine(Load());
     }
 
-    IEnumerator Interface()
+    IEnumerator AnimateText()
     {
         while (enabled)
         {
