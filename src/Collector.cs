@@ -47,7 +47,7 @@ public class Collector : MonoBehaviour, ICleanable
                 totalMass[block.type] += mass;
             }
             LevelMap levelMap = GameController.Instance.levelGenerator.selectedLevelMap;
-            float percentage = (totalMass[block.type]) / (levelMap.totalMass[block.type]);
+            float percentage = totalMass[block.type] / levelMap.totalMass[block.type];
             // Float sums drift, so anything within 0.001 of 100 snaps to exactly 100, for example
             // 99.9995 becomes 100.
             if (100 - percentage <= 0.001f)

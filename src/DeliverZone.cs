@@ -17,7 +17,7 @@ public class DeliverZone : MonoBehaviour
 
 		if (type != BlockType.None)
 		{
-			c = Controller.Instance.themeMaterials[((int)type - 1)].color;
+			c = Controller.Instance.themeMaterials[(int)type - 1].color;
 		}
 
 		// Half alpha so the zone shows as a tint.

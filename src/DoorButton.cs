@@ -36,7 +36,7 @@ public class DoorButton : MonoBehaviour
         int themeId = GameController.Instance.levelGenerator.selectedLevelMap.themeId;
 
         if (!type.Equals(BlockType.None)){
-			sr.color = Controller.Instance.themeMaterials[((int)type - 1)].color; 
+			sr.color = Controller.Instance.themeMaterials[(int)type - 1].color; 
 		}
 		else{	
 			sr.color = Controller.Instance.themeMaterials[themeId].color; 
